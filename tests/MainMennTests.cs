@@ -13,6 +13,7 @@ public class MainMennTests
 		Console.SetOut(screen);
 		Time.time = 0;
 		AudioListener.pause = false;
+		Application.hasQuit = false;
 	}
 
 	// what one frame of the example's host printed
@@ -115,7 +116,6 @@ public class MainMennTests
 		Frame(menu, "key Escape");
 		Assert.Contains("Application.Quit\nquit\n", Frame(menu, "click 1000 600"));
 		Assert.True(Application.hasQuit);
-		Application.hasQuit = false;
 	}
 
 	[Fact]
