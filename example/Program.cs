@@ -20,6 +20,7 @@ public static class Program
 				field.SetValue(menu, asset);
 			}
 		menu.guiSkin.customStyles = new[] { new GUIStyle { name = "customStyles[0]" }, new GUIStyle { name = "customStyles[1]" } };
+		menu.Awake();
 		menu.Start();
 		return menu;
 	}

@@ -59,10 +59,10 @@ public class MainMenn : MonoBehaviour
 
 
 	/// <summary>
-	/// Bar position and size are fixed fractions of the screen size read when the object is built;
-	/// at 1280x720 the bar sits at (384, 648) and is 512x36.
+	/// Bar position and size are fixed fractions of the screen size read when the object wakes, as
+	/// the engine gives no screen size to a constructor; at 1280x720 the bar sits at (384, 648) and is 512x36.
 	/// </summary>
-	public MainMenn()
+	public virtual void Awake ()
 	{
 		pos = new Vector2(Screen.width * 0.3f, Screen.height * 0.9f);
 		size = new Vector2(Screen.width * 0.4f, Screen.height * 0.05f);
