@@ -110,14 +110,13 @@ public class MainMenn : MonoBehaviour
 	//update called once per frame
 	public virtual void  Update (){
 		
-		bool nomute=true;
 		//increasing the calue of the loading bar
 		progress = Time.time * 0.5f;
 		
 		//sound settings
 		if(muted == false) //play sound if sound is not muted
 			GetComponent<AudioSource>().volume = 0.8f;//sound
-		else if (muted ==  nomute) //mute sound if it is muted
+		else if (muted) //mute sound if it is muted
 			GetComponent<AudioSource>().volume = 0;//no sound
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			
@@ -134,7 +133,6 @@ public class MainMenn : MonoBehaviour
 	
 	//called for game design and elements implementation
 	public virtual void  OnGUI (){
-		bool noMuted= true;
 		if(Status == "loading"){
 			GUI.DrawTexture(new Rect((Screen.width*0.1f),(Screen.height*0.01f), (Screen.width*2f),(Screen.height*0.4f)), titleBG);
 			GUI.DrawTexture(new Rect(pos.x, pos.y, size.x, size.y), progressBarEmpty);//loading bar background
@@ -213,7 +211,7 @@ public class MainMenn : MonoBehaviour
 				}
 				
 				
-			}else if(muted ==  noMuted)//on off button
+			}else if(muted)//on off button
 			{
 				if(GUI.Button(new Rect(Screen.width*0.5f, Screen.height*0.66f, (Screen.width*0.12f),(Screen.height*0.18f)),string.Empty, musicOff))//If music is off this means the menu screen
 				{
