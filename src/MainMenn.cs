@@ -42,7 +42,7 @@ public class MainMenn : MonoBehaviour
 	public Texture2D DollerBG;
 	//variables
 	string status;
-	[System.NonSerializedAttribute]
+	[System.NonSerialized]
 	public static bool isMenuAds = true;
 	private bool muted;
 
